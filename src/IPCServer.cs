@@ -1,0 +1,47 @@
+using IPCBridge.Models;
+using IPCBridge.Models.Enum;
+using System;
+using System.Collections.Generic;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+
+namespace IPCBridge
+{
+    public class IPCServer
+    {
+        string PortName;
+        IpcChannel Channel;
+
+        public List<string> ObjsName = new List<string>();
+
+        public IPCServer(string portName)
+        {
+            PortName = portName;
+        }
+
+        public void Register()
+        {
+            Channel = new IpcChannel(PortName);
+            ChannelServices.RegisterChannel(Channel, false);
+        }
+
+        public void RegisterObject<T>(string objName)
+        {
+            RemotingConfiguration.RegisterWellKnownServiceType(typeof(T)
+                , objName, WellKnownObjectMode.Singleton);
+            ObjsName.Add(objName);
+        }
+
+        public T GetObject<T>(string objName)
+        {
+            T ipcObj = (T)Activator.GetObject(typeof(T), $"ipc://{PortName}/{objName}");
+            return ipcObj;
+        }
+
+        public void Unregister()
+        {
+            ChannelServices.UnregisterChannel(Channel);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace IPCBridge.Models
+{
+    public class InpatientNo
+    {
+        public string[] inpatientnos { get; set; }
+    }
+}
