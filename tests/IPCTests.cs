@@ -1,4 +1,3 @@
-using IPCBridge;
 using IPCBridge.Models;
 using System;
 using System.Collections.Generic;
