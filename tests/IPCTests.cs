@@ -2,6 +2,8 @@ using IPCBridge.Models;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace IPCBridge.Tests
@@ -141,6 +143,27 @@ namespace IPCBridge.Tests
             var commands = (int[])Collect(() => Result(new[] { remote.GetCommand(), remote.GetCommand(), remote.GetCommand() }));
 
             Assert.Equal(new[] { (int)CommandType.Shutdown, (int)CommandType.Reboot, (int)CommandType.None }, commands);
+        }
+
+        [Fact]
+        public void Commands_queued_while_two_clients_poll_are_each_taken_once()
+        {
+            // remoting runs each client's call on a pool thread; these threads call the served object alike
+            IPCObject own = new RecordingObject();
+            const int count = 100000;
+            int taken = 0;
+            bool queued = false;
+            Barrier start = new Barrier(3);
+            Action poll = () => { start.SignalAndWait(); while (!Volatile.Read(ref queued)) if (own.GetCommand() != (int)CommandType.None) Interlocked.Increment(ref taken); };
+
+            Task[] pollers = { Task.Run(poll), Task.Run(poll) };
+            start.SignalAndWait();
+            try { for (int i = 0; i < count; i++) own.SetCommand(CommandType.Reboot); }
+            finally { Volatile.Write(ref queued, true); }
+            Task.WaitAll(pollers);
+            for (int i = 0; i < count && own.GetCommand() != (int)CommandType.None; i++) taken++;
+
+            Assert.Equal(count, taken);
         }
 
         [Fact]

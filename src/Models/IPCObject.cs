@@ -14,12 +14,15 @@ namespace IPCBridge.Models
     {
         protected volatile Queue<CommandType> Commands = new Queue<CommandType>();
 
-        public void SetCommand(CommandType cmd) => Commands.Enqueue(cmd);
+        public void SetCommand(CommandType cmd) { lock (Commands) Commands.Enqueue(cmd); }
 
         public int GetCommand()
         {
-            if (Commands.Count == 0) return (int)CommandType.None;
-            else return (int)Commands.Dequeue();
+            lock (Commands)
+            {
+                if (Commands.Count == 0) return (int)CommandType.None;
+                else return (int)Commands.Dequeue();
+            }
         }
 
         public abstract void Log(LogMessage msg);
