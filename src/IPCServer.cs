@@ -35,8 +35,7 @@ namespace IPCBridge
 
         public T GetObject<T>(string objName)
         {
-            T ipcObj = (T)Activator.GetObject(typeof(T), $"ipc://{PortName}/{objName}");
-            return ipcObj;
+            return (T)Activator.GetObject(typeof(T), $"ipc://{PortName}/{objName}");
         }
 
         public void Unregister()
